@@ -1,6 +1,6 @@
 using System.Drawing;
 using MpgCommon;
-using MpgCustomEnum;
+using static MpgCustom.MpgCustomEnum;
 
 namespace MpgCustom
 {

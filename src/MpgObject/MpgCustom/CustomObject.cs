@@ -1,6 +1,5 @@
 using MpgCommon;
 
-using MpgCustom.Data;
 
 namespace MpgCustom
 {

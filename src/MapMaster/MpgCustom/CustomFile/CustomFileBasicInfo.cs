@@ -597,11 +597,11 @@ namespace MpgCustom.CustomFile {
 					CustomFileRecInfo recInfo = new CustomFileRecInfo();
 					recInfo.LabelString = "画像";
 					string str = t.Thumbnail.RawFormat.ToString();
-					recInfo.RecInfoType = str.IndexOf("b96b3cab-0728-11d3-9d7b-0000f81ef32e") != -1 ? RecInfoTypeEnum.ImageBmp :
-										  str.IndexOf("b96b3cb0-0728-11d3-9d7b-0000f81ef32e") != -1 ? RecInfoTypeEnum.ImagePng :
-										  str.IndexOf("b96b3caf-0728-11d3-9d7b-0000f81ef32e") != -1 ? RecInfoTypeEnum.ImageGif :
-										  str.IndexOf("b96b3cae-0728-11d3-9d7b-0000f81ef32e") != -1 ? RecInfoTypeEnum.ImageJpeg :
-										  RecInfoTypeEnum.ImageUnknown;
+					recInfo.RecInfoType = str.IndexOf("b96b3cab-0728-11d3-9d7b-0000f81ef32e") != -1 ? RecInfoTypeEnum.Bmp :
+										  str.IndexOf("b96b3caf-0728-11d3-9d7b-0000f81ef32e") != -1 ? RecInfoTypeEnum.Png :
+										  str.IndexOf("b96b3cb0-0728-11d3-9d7b-0000f81ef32e") != -1 ? RecInfoTypeEnum.Gif :
+										  str.IndexOf("b96b3cae-0728-11d3-9d7b-0000f81ef32e") != -1 ? RecInfoTypeEnum.Jpg :
+										  RecInfoTypeEnum.MultiMedia;
 					ImageConverter c = new ImageConverter();
 					recInfo.Buffer = (byte[])c.ConvertTo(t.Thumbnail, typeof(byte[]));
 					// リストに追加
@@ -843,7 +843,7 @@ namespace MpgCustom.CustomFile {
             }
 			// ブラシ
 			switch (fillStyle) {
-				case FillStyleEnum.Solid:			// パターン：塗りつぶし
+				case FillStyleEnum.Nomal:			// パターン：塗りつぶし
 					System.Drawing.Color solidColor = System.Drawing.Color.FromArgb(255,
 																					this.BrushColor.R,
 																					this.BrushColor.G,
@@ -884,7 +884,7 @@ namespace MpgCustom.CustomFile {
 				// ブラシ種類
 				FillStyle = HatchStyle2FillStyle(h.HatchStyle);
 			} else {
-				FillStyle = (int)FillStyleEnum.Solid;
+				FillStyle = (int)FillStyleEnum.Nomal;
 			}
 		}
 
@@ -1052,7 +1052,7 @@ namespace MpgCustom.CustomFile {
 			return result;
 		}
 		private int HatchStyle2FillStyle(System.Drawing.Drawing2D.HatchStyle style) {
-			int result = (int)FillStyleEnum.Solid;
+			int result = (int)FillStyleEnum.Nomal;
 			switch (style) {
 				case HatchStyle.Percent05:		result = 2;	break;
 				case HatchStyle.Percent10:		result = 3;	break;

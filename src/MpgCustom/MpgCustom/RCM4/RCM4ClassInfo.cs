@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using MpgCustom;
+using MpgCustom.CustomFile;
 
 
 namespace MpgCustom.RCM4
