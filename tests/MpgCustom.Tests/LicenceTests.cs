@@ -1,0 +1,37 @@
+using System.IO;
+using MpgCustom.CustomFile;
+using Xunit;
+
+namespace MpgCustom.Tests
+{
+	// ./Mpg.lic を書き換えるため、他のテストと並行して走らせない
+	[CollectionDefinition("Licence", DisableParallelization = true)]
+	public class LicenceCollection
+	{
+	}
+
+	// ライセンス認証 (ジョブ 6)
+	[Collection("Licence")]
+	public class LicenceTests
+	{
+		[Theory]
+		[InlineData("AGSDK-GGGG-GGGG-GGGG-GGGG")]	// 解析できないシリアル
+		[InlineData("AGSDK-1A2B")]					// 桁数の足りないシリアル
+		[InlineData("ZZZZZ-1A2B-3C4D-5E6F-7A8B")]	// 他の製品のシリアル
+		public void SerialThatDoesNotCertifyGivesNoInstance(string serial)
+		{
+			Assert.NotNull(CustomFileReader.GetInstance());
+			File.WriteAllText("./Mpg.lic", "; licence\n" + serial + "\n");
+			try
+			{
+				Assert.Null(CustomFileReader.GetInstance());
+				Assert.Null(CustomFileWriter.GetInstance());
+				Assert.Null(CustomFileBasicInfo.GetInstance());
+			}
+			finally
+			{
+				File.Delete("./Mpg.lic");
+			}
+		}
+	}
+}
