@@ -2,16 +2,13 @@ using System.IO;
 using MpgCustom.CustomFile;
 using Xunit;
 
+// どのテストも GetInstance() でレジストリの試用期間を読み (Mono のレジストリは並行の読み書きに耐えない)、
+// ライセンスのテストは ./Mpg.lic を書き換えるため、テストは並行させずに走らせる
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MpgCustom.Tests
 {
-	// ./Mpg.lic を書き換えるため、他のテストと並行して走らせない
-	[CollectionDefinition("Licence", DisableParallelization = true)]
-	public class LicenceCollection
-	{
-	}
-
 	// ライセンス認証 (ジョブ 6)
-	[Collection("Licence")]
 	public class LicenceTests
 	{
 		[Theory]
