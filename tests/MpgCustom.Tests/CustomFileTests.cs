@@ -142,7 +142,7 @@ namespace MpgCustom.Tests
 		[InlineData(FileVersionEnum.RCX)]
 		public void RecordsComeBackInTheirFolders(FileVersionEnum type)
 		{
-			string[] folders = { "/A/C", "/A", null };
+			string[] folders = { "/A", "/B/C", "/B", null };
 			CustomFileObject file = new CustomFileObject();
 			file.FileType = type;
 			foreach(string folder in folders)

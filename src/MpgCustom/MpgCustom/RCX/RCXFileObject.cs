@@ -96,10 +96,8 @@ namespace MpgCustom.RCX
                 {
                     //読み込み
                     CustomFileClassInfo cObj = classInfoObj.Read(br);
-                    //基本クラスが１なら
-                    if(cObj.BasicClass[0] == 0x01)
-                        //配列に詰める
-                        classList.Add(cObj);
+                    //配列に詰める
+                    classList.Add(cObj);
                 }
 
                 fobj.CustomInfo = classList;
