@@ -56,6 +56,7 @@ namespace MpgCustom.Tests
 			EllipseObject ellipse = new EllipseObject();
 			ellipse.pen = new Pen(Color.Black, 1f);
 			ellipse.pen.DashStyle = DashStyle.Dash;
+			ellipse.brush = new SolidBrush(Color.Yellow);
 			ellipse.Rect = new RectangleLL(50, 60, -20, -30);
 
 			BaseObject[] back = ThroughFile(type, Record(closed), Record(rect), Record(ellipse));
@@ -71,7 +72,7 @@ namespace MpgCustom.Tests
 			Assert.Equal(Color.FromArgb(128, 0, 0, 255), ((SolidBrush)rectBack.brush).Color);
 			EllipseObject ellipseBack = (EllipseObject)back[2];
 			Assert.Equal(DashStyle.Dash, ellipseBack.pen.DashStyle);
-			Assert.Null(ellipseBack.brush);
+			Assert.Equal(Color.Yellow.ToArgb(), ((SolidBrush)ellipseBack.brush).Color.ToArgb());
 			Assert.Equal(new int[] { 30, 30, 20, 30 }, new int[] { ellipseBack.Rect.X, ellipseBack.Rect.Y, ellipseBack.Rect.Width, ellipseBack.Rect.Height });
 			// 矢印は記録に残る (RCX のファイルには矢印の項目がない)
 			PolyLineObject arrowBack = (PolyLineObject)Record(arrow).GetCustomObject(Dpi);
