@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Drawing;
 using System.IO;
 using MpgCommon;
@@ -26,19 +25,18 @@ namespace MpgCustom.Tests
 			return info;
 		}
 
-		internal static string SaveAndOpen(CustomFileObject file, string password, string openPassword, out CustomFileObject opened)
+		internal static CustomFileObject SaveAndOpen(CustomFileObject file, string password)
 		{
 			string path = Path.GetTempFileName();
-			CustomFileWriter.GetInstance().WriteFile(path, password, file);
 			try
 			{
-				opened = CustomFileReader.GetInstance().ReadFile(path, openPassword);
+				CustomFileWriter.GetInstance().WriteFile(path, password, file);
+				return CustomFileReader.GetInstance().ReadFile(path, password);
 			}
 			finally
 			{
 				File.Delete(path);
 			}
-			return path;
 		}
 
 		[Theory]
@@ -69,8 +67,7 @@ namespace MpgCustom.Tests
 			rect.Rect = new RectangleLL(10, 20, 30, 40);
 			file.BasicInfo.Add(Record(rect, null));
 
-			CustomFileObject opened;
-			SaveAndOpen(file, password, password, out opened);
+			CustomFileObject opened = SaveAndOpen(file, password);
 
 			Assert.Equal(type, opened.FileType);
 			Assert.Equal("東京散歩", opened.Title);
@@ -108,9 +105,7 @@ namespace MpgCustom.Tests
 				CustomFileWriter.GetInstance().WriteFile(path, "right", file);
 				string raw = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(path));
 				Assert.DoesNotContain("PlainTitle", raw);
-				CustomFileReader reader = CustomFileReader.GetInstance();
-				Assert.Throws<FileTypeNotMatchException>(() => reader.ReadFile(path, "wrong"));
-				Assert.Equal("PlainTitle", ((CustomFileBasicInfo)reader.ReadFile(path, "right").BasicInfo[0]).Title);
+				Assert.Throws<FileTypeNotMatchException>(() => CustomFileReader.GetInstance().ReadFile(path, "wrong"));
 			}
 			finally
 			{
@@ -152,8 +147,7 @@ namespace MpgCustom.Tests
 				file.BasicInfo.Add(Record(e, folder));
 			}
 
-			CustomFileObject opened;
-			SaveAndOpen(file, null, null, out opened);
+			CustomFileObject opened = SaveAndOpen(file, null);
 
 			Assert.Equal(folders.Length, opened.BasicInfo.Count);
 			for(int i = 0; i < folders.Length; i++)

@@ -26,8 +26,7 @@ namespace MpgCustom.Tests
 			CustomFileObject file = new CustomFileObject();
 			file.FileType = type;
 			file.BasicInfo.AddRange(records);
-			CustomFileObject opened;
-			CustomFileTests.SaveAndOpen(file, null, null, out opened);
+			CustomFileObject opened = CustomFileTests.SaveAndOpen(file, null);
 			BaseObject[] objects = new BaseObject[opened.BasicInfo.Count];
 			for(int i = 0; i < objects.Length; i++)
 			{
