@@ -12,7 +12,7 @@ namespace MpgCustom.Tests
 	// 保存・読み込み・フォルダ (ジョブ 1, 2, 3)
 	public class CustomFileTests
 	{
-		static readonly PointF Dpi = new PointF(96f, 96f);
+		internal static readonly PointF Dpi = new PointF(254f, 254f);	// 1 pixel = 10 Himetric
 
 		internal static CustomFileBasicInfo Record(BaseObject obj, string folder)
 		{

@@ -12,13 +12,11 @@ namespace MpgCustom.Tests
 	// 図形オブジェクトとレコードの変換 (ジョブ 4, 5)
 	public class DrawingObjectTests
 	{
-		static readonly PointF Dpi = new PointF(254f, 254f);	// 1 pixel = 10 Himetric
+		static readonly PointF Dpi = CustomFileTests.Dpi;
 
 		static CustomFileBasicInfo Record(BaseObject obj)
 		{
-			CustomFileBasicInfo info = CustomFileBasicInfo.GetInstance();
-			info.SetCustomFileBasicInfo(obj, Dpi);
-			return info;
+			return CustomFileTests.Record(obj, null);
 		}
 
 		static BaseObject[] ThroughFile(FileVersionEnum type, params CustomFileBasicInfo[] records)
