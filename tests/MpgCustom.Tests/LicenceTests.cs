@@ -12,9 +12,9 @@ namespace MpgCustom.Tests
 	public class LicenceTests
 	{
 		[Theory]
-		[InlineData("AGSDK-GGGG-GGGG-GGGG-GGGG")]	// 解析できないシリアル
-		[InlineData("AGSDK-1A2B")]					// 桁数の足りないシリアル
-		[InlineData("ZZZZZ-1A2B-3C4D-5E6F-7A8B")]	// 他の製品のシリアル
+		[InlineData("AGSDK-00000-00000-00000-00000")]	// 符号が認証環境に合わないシリアル
+		[InlineData("AGSDK-1A2B")]						// 桁数の足りないシリアル
+		[InlineData("ZZZZZ-00000-00000-00000-00000")]	// 他の製品のシリアル
 		public void SerialThatDoesNotCertifyGivesNoInstance(string serial)
 		{
 			Assert.NotNull(CustomFileReader.GetInstance());
