@@ -590,7 +590,9 @@ namespace MpgCustom.CustomFile {
 				if (t.Icon != null) {
 					_icon = (byte[])cnv.ConvertTo(t.Icon, typeof(byte[]));
 				} else {
-					_icon = (byte[])cnv.ConvertTo(GetCustomIcon(0), typeof(byte[]));
+					using (Bitmap icon = GetCustomIcon(0)) {
+						_icon = (byte[])cnv.ConvertTo(icon, typeof(byte[]));
+					}
 				}
 				// サムネール画像
 				if (t.Thumbnail != null) {
@@ -906,7 +908,7 @@ namespace MpgCustom.CustomFile {
 				case 7: return MpgCustom.Properties.Resources.cm007.ToBitmap();
 				case 8: return MpgCustom.Properties.Resources.cm008.ToBitmap();
 				case 9: return MpgCustom.Properties.Resources.cm009.ToBitmap();
-				case 10: return MpgCustom.Properties.Resources.cm000.ToBitmap();
+				case 10: return MpgCustom.Properties.Resources.cm010.ToBitmap();
 				case 11: return MpgCustom.Properties.Resources.cm011.ToBitmap();
 				case 12: return MpgCustom.Properties.Resources.cm012.ToBitmap();
 				case 13: return MpgCustom.Properties.Resources.cm013.ToBitmap();
