@@ -106,6 +106,11 @@ namespace MpgCustom.Tests
 			mail.LabelString = "E-mail";
 			mail.BufferString = "info@example.jp";
 			info.RecInfo.Add(mail);
+			CustomFileRecInfo fax = new CustomFileRecInfo();	// 30 バイトを超えるラベルは切り詰める
+			fax.RecInfoType = RecInfoTypeEnum.FAX;
+			fax.LabelString = "観光案内所ファックス番号（代表）";
+			fax.BufferString = "03-1234-5679";
+			info.RecInfo.Add(fax);
 
 			TextObject back = (TextObject)ThroughFile(type, info)[0];
 
@@ -115,7 +120,7 @@ namespace MpgCustom.Tests
 			Assert.True(back.TitleFont.Bold);
 			Assert.Equal(503000000, back.Point.X);
 			Assert.Equal(new Point(12, -7), back.Offset);
-			Assert.Equal("TEL : 03-1234-5678\r\nE-mail : info@example.jp", back.Comment);
+			Assert.Equal("TEL : 03-1234-5678\r\nE-mail : info@example.jp\r\n観光案内所ファックス番号（代表 : 03-1234-5679", back.Comment);
 			Assert.Equal(new Size(16, 16), back.Icon.Size);
 			Assert.Equal(new Size(4, 3), back.Thumbnail.Size);
 		}

@@ -226,7 +226,7 @@ namespace MpgCustom.CustomFile
             {
                 label = System.Text.Encoding.GetEncoding ( 932 ).GetBytes ( value );
                 if ( label.Length > 30 )
-                    label = new byte[30];
+                    Array.Resize ( ref label, 30 );
             }
         }
 
