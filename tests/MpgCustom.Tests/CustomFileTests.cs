@@ -89,6 +89,58 @@ namespace MpgCustom.Tests
 		}
 
 		[Fact]
+		public void RcxHeaderTextIsCutToItsField()
+		{
+			CustomFileObject file = new CustomFileObject();
+			file.FileType = FileVersionEnum.RCX;
+			file.Title = new string('x', 300);
+
+			Assert.Equal(new string('x', 255), SaveAndOpen(file, null).Title);
+		}
+
+		[Fact]
+		public void SimplifiedChineseFileKeepsItsLanguageWhenSavedAsRcx()
+		{
+			CustomFileObject file = new CustomFileObject();
+			file.FileType = FileVersionEnum.RCM3;
+			string path = Path.GetTempFileName();
+			try
+			{
+				CustomFileWriter.GetInstance().WriteFile(path, null, file);
+				byte[] bytes = File.ReadAllBytes(path);
+				bytes[20] = 2;	// ヘッダーの言語: 簡体中国語
+				File.WriteAllBytes(path, bytes);
+				CustomFileObject chinese = CustomFileReader.GetInstance().ReadFile(path, null);
+				chinese.FileType = FileVersionEnum.RCX;
+				chinese.Title = "简体地图";
+
+				Assert.Equal("简体地图", SaveAndOpen(chinese, null).Title);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void FailedSaveKeepsTheFileItWouldOverwrite()
+		{
+			CustomFileObject file = new CustomFileObject();
+			file.FileType = (FileVersionEnum)9;
+			string path = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllText(path, "old map");
+				Assert.Throws<FileTypeNotMatchException>(() => CustomFileWriter.GetInstance().WriteFile(path, null, file));
+				Assert.Equal("old map", File.ReadAllText(path));
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
 		public void EncryptedRcxIsNotPlainAndRefusesAWrongPassword()
 		{
 			CustomFileObject file = new CustomFileObject();

@@ -26,7 +26,7 @@ namespace MpgCustom.RCM3
 					break;
 				case 2:
 					// 簡体中国語
-					obj.Encode = System.Text.Encoding.GetEncoding(51932);
+					obj.Encode = System.Text.Encoding.GetEncoding(936);
 					break;
 				default:
 					obj.Encode = System.Text.Encoding.Default;

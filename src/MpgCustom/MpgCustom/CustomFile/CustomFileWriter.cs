@@ -37,15 +37,14 @@ namespace MpgCustom.CustomFile
         /// <param name="filePassword">暗号化するパスワード</param>
         public void WriteFile(string filePath, string filePassword, CustomFileObject obj)
         {
-            //ファイル削除
-            if(File.Exists(filePath))
-                File.Delete(filePath);
+            //書き終えてから元のファイルと置き換える
+            byte[] data;
 
             if(filePassword!=null && filePassword!="")
                 obj.Cipher = 0x01;
 
-            //ファイルを開く
-            using(FileStream fs = File.Open(filePath, FileMode.OpenOrCreate))
+            //メモリに書き込む
+            using(MemoryStream fs = new MemoryStream())
             {
                 //バイナリモードで書き込み
                 using(BinaryWriter bw = new BinaryWriter(fs, Encoding.GetEncoding(932)))
@@ -75,7 +74,13 @@ namespace MpgCustom.CustomFile
 
                     parser.Write(bw, obj);
                 }
+                data = fs.ToArray();
             }
+
+            //ファイル削除
+            if(File.Exists(filePath))
+                File.Delete(filePath);
+            File.WriteAllBytes(filePath, data);
 
             if(obj.FileType == FileVersionEnum.RCX && obj.Cipher == 0x01)
             {

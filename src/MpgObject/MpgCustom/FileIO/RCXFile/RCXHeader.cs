@@ -19,7 +19,7 @@ namespace MpgCustom.RCX
                     break;
 
                 case 2:
-                    obj.Encode = System.Text.Encoding.GetEncoding ( 51932 );
+                    obj.Encode = System.Text.Encoding.GetEncoding ( 936 );
                     break;
 
                 default:
@@ -57,7 +57,7 @@ namespace MpgCustom.RCX
             bw.Write ( ( byte ) 0x1A );
             bw.Write ( ( byte ) 0x00 );
             bw.Write ( 1078018627 );
-            iTemp = 1;
+            iTemp = obj.Lang;
             bw.Write ( iTemp );
             bw.Write ( ( byte ) 0x00 );
             bw.Write ( ( byte ) 0x00 );

@@ -46,7 +46,7 @@ namespace MpgCustom.RCX
                 zbt = new byte[ 1 ];
             }
 
-            Array.Copy ( zbt, zz, zbt.Length );
+            Array.Copy ( zbt, zz, Math.Min ( zbt.Length, length - 1 ) );
             return zz;
         }
         internal static int GetBasicInfoSize ( CustomFileBasicInfo obj, Encoding enc )
