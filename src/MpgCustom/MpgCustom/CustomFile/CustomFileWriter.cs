@@ -77,23 +77,18 @@ namespace MpgCustom.CustomFile
                 data = fs.ToArray();
             }
 
-            //ファイル削除
-            if(File.Exists(filePath))
-                File.Delete(filePath);
-            File.WriteAllBytes(filePath, data);
-
             if(obj.FileType == FileVersionEnum.RCX && obj.Cipher == 0x01)
             {
                 byte[] encData;
                 byte[] header;
 
-                using(FileStream fs = File.OpenRead(filePath))
+                using(MemoryStream fs = new MemoryStream(data))
                 {
                 //バイナリモードで読み込み
                     using(BinaryReader br = new BinaryReader(fs, Encoding.GetEncoding(932)))
                     {
                         header = br.ReadBytes(RCXFileObject.FileHeaderSize);
-                        encData = br.ReadBytes((int)(new FileInfo(filePath).Length - RCXFileObject.FileHeaderSize));
+                        encData = br.ReadBytes(data.Length - RCXFileObject.FileHeaderSize);
                     }
                 }
 
@@ -114,6 +109,13 @@ namespace MpgCustom.CustomFile
                         bw.Write(encData);                       //オリジナルファイルデータ部分 暗号化されたデータ
                     }
                 }
+            }
+            else
+            {
+                //ファイル削除
+                if(File.Exists(filePath))
+                    File.Delete(filePath);
+                File.WriteAllBytes(filePath, data);
             }
 
 
